@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Threading;
 using GeneXus.Application;
 using GeneXus.Data;
@@ -452,6 +453,284 @@ public class prcagregarpolizas__sof : DataStoreHelperBase, IDataStoreHelper
 	public String getDataStoreName( )
 	{
 		return "SOF";
+	}
+
+}
+
+/// <summary>
+/// Helper for the Default data store. Cursor 0 inserts one PCPoliza row and reads back its
+/// generated id; a value whose n-flag is true is written as NULL.
+/// </summary>
+public class prcagregarpolizas__default : DataStoreHelperBase, IDataStoreHelper
+{
+	public ICursor[] getCursors( )
+	{
+		cursorDefinitions();
+		return new Cursor[] {
+			new ForEachCursor(def[0])
+		 };
+	}
+
+	private static CursorDef[] def;
+	private void cursorDefinitions( )
+	{
+		if ( def == null )
+		{
+			Object[] prmP002A2;
+			prmP002A2 = new Object[] {
+				new Object[] {"@PPlanPagoId",SqlDbType.Decimal,10,0},
+				new Object[] {"@PConsultaFechaHora",SqlDbType.DateTime,8,5},
+				new Object[] {"@PCorredorId",SqlDbType.Decimal,10,0},
+				new Object[] {"@PPlanPagoDocumentado",SqlDbType.Bit,4,0},
+				new Object[] {"@PPlanPagoFolio",SqlDbType.VarChar,40,0},
+				new Object[] {"@PPlanPagoVigenciaDesde",SqlDbType.DateTime,8,0},
+				new Object[] {"@PPlanPagoVigenciaHasta",SqlDbType.DateTime,8,0},
+				new Object[] {"@PContratanteCodIdentificador",SqlDbType.VarChar,40,0},
+				new Object[] {"@PContratanteNombreCompleto",SqlDbType.VarChar,100,0},
+				new Object[] {"@PPolizaNumero",SqlDbType.VarChar,40,0},
+				new Object[] {"@PPolizaEndosoNumeros",SqlDbType.SmallInt,4,0},
+				new Object[] {"@PPolizaFechaEmision",SqlDbType.DateTime,8,0},
+				new Object[] {"@PPolizaReaseguroFacultativo",SqlDbType.Bit,4,0},
+				new Object[] {"@PNroPropuesta",SqlDbType.VarChar,40,0},
+				new Object[] {"@PTipoEndosoNombre",SqlDbType.VarChar,40,0},
+				new Object[] {"@PPolizaEndosoMonto",SqlDbType.Decimal,18,2},
+				new Object[] {"@PMonedaCodigo",SqlDbType.VarChar,10,0},
+				new Object[] {"@PCorredorCodIdentificador",SqlDbType.VarChar,40,0},
+				new Object[] {"@PCorredorNombre",SqlDbType.VarChar,100,0},
+				new Object[] {"@PPolizaRenovacion",SqlDbType.Bit,4,0},
+				new Object[] {"@PPolizaCoaseguro",SqlDbType.Bit,4,0},
+				new Object[] {"@PPolizaTipoDocumentacion",SqlDbType.SmallInt,4,0},
+				new Object[] {"@PPolizaProvisoria",SqlDbType.Bit,4,0},
+				new Object[] {"@PPolizaParticipacion",SqlDbType.VarChar,40,0},
+				new Object[] {"@PPolizaEstado",SqlDbType.SmallInt,4,0}
+			} ;
+			def= new CursorDef[] {
+				new CursorDef("P002A2", "INSERT INTO [PCPoliza]([PPlanPagoId], [PConsultaFechaHora], [PCorredorId], [PPlanPagoDocumentado], [PPlanPagoFolio], [PPlanPagoVigenciaDesde], [PPlanPagoVigenciaHasta], [PContratanteCodIdentificador], [PContratanteNombreCompleto], [PPolizaNumero], [PPolizaEndosoNumeros], [PPolizaFechaEmision], [PPolizaReaseguroFacultativo], [PNroPropuesta], [PTipoEndosoNombre], [PPolizaEndosoMonto], [PMonedaCodigo], [PCorredorCodIdentificador], [PCorredorNombre], [PPolizaRenovacion], [PPolizaCoaseguro], [PPolizaTipoDocumentacion], [PPolizaProvisoria], [PPolizaParticipacion], [PPolizaEstado]) VALUES(@PPlanPagoId, @PConsultaFechaHora, @PCorredorId, @PPlanPagoDocumentado, @PPlanPagoFolio, @PPlanPagoVigenciaDesde, @PPlanPagoVigenciaHasta, @PContratanteCodIdentificador, @PContratanteNombreCompleto, @PPolizaNumero, @PPolizaEndosoNumeros, @PPolizaFechaEmision, @PPolizaReaseguroFacultativo, @PNroPropuesta, @PTipoEndosoNombre, @PPolizaEndosoMonto, @PMonedaCodigo, @PCorredorCodIdentificador, @PCorredorNombre, @PPolizaRenovacion, @PPolizaCoaseguro, @PPolizaTipoDocumentacion, @PPolizaProvisoria, @PPolizaParticipacion, @PPolizaEstado); SELECT SCOPE_IDENTITY()",false, GxErrorMask.GX_NOMASK, false, this,prmP002A2,1, GxCacheFrequency.OFF ,false,true )
+			 };
+		}
+	}
+
+	public void getResults( int cursor ,
+			IFieldGetter rslt ,
+			Object[] buf )
+	{
+		switch ( cursor )
+		{
+				case 0 :
+					((long[]) buf[0])[0] = rslt.getLong(1);
+					return;
+		}
+	}
+
+	public void setParameters( int cursor ,
+			IFieldSetter stmt ,
+			Object[] parms )
+	{
+		switch ( cursor )
+		{
+				case 0 :
+					if ( (bool)parms[0] )
+					{
+						stmt.setNull( 1 , SqlDbType.Decimal );
+					}
+					else
+					{
+						stmt.SetParameter(1, (long)parms[1]);
+					}
+					if ( (bool)parms[2] )
+					{
+						stmt.setNull( 2 , SqlDbType.DateTime );
+					}
+					else
+					{
+						stmt.SetParameter(2, (DateTime)parms[3]);
+					}
+					if ( (bool)parms[4] )
+					{
+						stmt.setNull( 3 , SqlDbType.Decimal );
+					}
+					else
+					{
+						stmt.SetParameter(3, (long)parms[5]);
+					}
+					if ( (bool)parms[6] )
+					{
+						stmt.setNull( 4 , SqlDbType.Bit );
+					}
+					else
+					{
+						stmt.SetParameter(4, (bool)parms[7]);
+					}
+					if ( (bool)parms[8] )
+					{
+						stmt.setNull( 5 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(5, (String)parms[9]);
+					}
+					if ( (bool)parms[10] )
+					{
+						stmt.setNull( 6 , SqlDbType.DateTime );
+					}
+					else
+					{
+						stmt.SetParameter(6, (DateTime)parms[11]);
+					}
+					if ( (bool)parms[12] )
+					{
+						stmt.setNull( 7 , SqlDbType.DateTime );
+					}
+					else
+					{
+						stmt.SetParameter(7, (DateTime)parms[13]);
+					}
+					if ( (bool)parms[14] )
+					{
+						stmt.setNull( 8 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(8, (String)parms[15]);
+					}
+					if ( (bool)parms[16] )
+					{
+						stmt.setNull( 9 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(9, (String)parms[17]);
+					}
+					if ( (bool)parms[18] )
+					{
+						stmt.setNull( 10 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(10, (String)parms[19]);
+					}
+					if ( (bool)parms[20] )
+					{
+						stmt.setNull( 11 , SqlDbType.SmallInt );
+					}
+					else
+					{
+						stmt.SetParameter(11, (short)parms[21]);
+					}
+					if ( (bool)parms[22] )
+					{
+						stmt.setNull( 12 , SqlDbType.DateTime );
+					}
+					else
+					{
+						stmt.SetParameter(12, (DateTime)parms[23]);
+					}
+					if ( (bool)parms[24] )
+					{
+						stmt.setNull( 13 , SqlDbType.Bit );
+					}
+					else
+					{
+						stmt.SetParameter(13, (bool)parms[25]);
+					}
+					if ( (bool)parms[26] )
+					{
+						stmt.setNull( 14 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(14, (String)parms[27]);
+					}
+					if ( (bool)parms[28] )
+					{
+						stmt.setNull( 15 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(15, (String)parms[29]);
+					}
+					if ( (bool)parms[30] )
+					{
+						stmt.setNull( 16 , SqlDbType.Decimal );
+					}
+					else
+					{
+						stmt.SetParameter(16, (decimal)parms[31]);
+					}
+					if ( (bool)parms[32] )
+					{
+						stmt.setNull( 17 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(17, (String)parms[33]);
+					}
+					if ( (bool)parms[34] )
+					{
+						stmt.setNull( 18 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(18, (String)parms[35]);
+					}
+					if ( (bool)parms[36] )
+					{
+						stmt.setNull( 19 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(19, (String)parms[37]);
+					}
+					if ( (bool)parms[38] )
+					{
+						stmt.setNull( 20 , SqlDbType.Bit );
+					}
+					else
+					{
+						stmt.SetParameter(20, (bool)parms[39]);
+					}
+					if ( (bool)parms[40] )
+					{
+						stmt.setNull( 21 , SqlDbType.Bit );
+					}
+					else
+					{
+						stmt.SetParameter(21, (bool)parms[41]);
+					}
+					if ( (bool)parms[42] )
+					{
+						stmt.setNull( 22 , SqlDbType.SmallInt );
+					}
+					else
+					{
+						stmt.SetParameter(22, (short)parms[43]);
+					}
+					if ( (bool)parms[44] )
+					{
+						stmt.setNull( 23 , SqlDbType.Bit );
+					}
+					else
+					{
+						stmt.SetParameter(23, (bool)parms[45]);
+					}
+					if ( (bool)parms[46] )
+					{
+						stmt.setNull( 24 , SqlDbType.VarChar );
+					}
+					else
+					{
+						stmt.SetParameter(24, (String)parms[47]);
+					}
+					if ( (bool)parms[48] )
+					{
+						stmt.setNull( 25 , SqlDbType.SmallInt );
+					}
+					else
+					{
+						stmt.SetParameter(25, (short)parms[49]);
+					}
+					return;
+		}
 	}
 
 }

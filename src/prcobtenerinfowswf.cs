@@ -16,6 +16,7 @@ using GeneXus.WebServices;
 using GeneXus.Webx.Authentication;
 using GeneXus.XML;
 using System;
+using System.Data;
 using System.Threading;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
@@ -259,6 +260,68 @@ namespace GeneXus.Programs
 		private long[] P005U3_A32PCParametroID ;
 		private SdtSDTInfoWS aP1_SDTInfoWS ;
 		private SdtSDTInfoWS AV9SDTInfoWS ;
+	}
+
+	public class prcobtenerinfowswf__default : DataStoreHelperBase, IDataStoreHelper
+	{
+		public ICursor[] getCursors( )
+		{
+			cursorDefinitions();
+			return new Cursor[] {
+				new ForEachCursor(def[0])
+				,new ForEachCursor(def[1])
+			};
+		}
+
+		private static CursorDef[] def;
+		private void cursorDefinitions( )
+		{
+			if ( def == null )
+			{
+				Object[] prmP005U2;
+				prmP005U2 = new Object[] {
+				new Object[] {"@AV8PCParametroTipo",SqlDbType.VarChar,40,0}
+				} ;
+				Object[] prmP005U3;
+				prmP005U3 = new Object[] {
+				} ;
+				def= new CursorDef[] {
+					new CursorDef("P005U2", "SELECT [PCParametroTipo], [PCParametroAtributo], [PCParametroValor], [PCParametroID] FROM [PCParametro] WHERE [PCParametroTipo] = @AV8PCParametroTipo ORDER BY [PCParametroID] ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP005U2,100, GxCacheFrequency.OFF ,false,false )
+					,new CursorDef("P005U3", "SELECT [PCParametroTipo], [PCParametroAtributo], [PCParametroValor], [PCParametroID] FROM [PCParametro] WHERE [PCParametroTipo] = 'WF' ORDER BY [PCParametroID] ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP005U3,100, GxCacheFrequency.OFF ,false,false )
+				};
+			}
+		}
+
+		public void getResults( int cursor ,
+                                IFieldGetter rslt ,
+                                Object[] buf )
+		{
+			switch ( cursor )
+			{
+				case 0 :
+				case 1 :
+					((string[]) buf[0])[0] = rslt.getVarchar(1);
+					((bool[]) buf[1])[0] = rslt.wasNull(1);
+					((string[]) buf[2])[0] = rslt.getVarchar(2);
+					((bool[]) buf[3])[0] = rslt.wasNull(2);
+					((string[]) buf[4])[0] = rslt.getLongVarchar(3);
+					((bool[]) buf[5])[0] = rslt.wasNull(3);
+					((long[]) buf[6])[0] = rslt.getLong(4);
+					break;
+			}
+		}
+
+		public void setParameters( int cursor ,
+                                   IFieldSetter stmt ,
+                                   Object[] parms )
+		{
+			switch ( cursor )
+			{
+				case 0 :
+					stmt.SetParameter(1, (string)parms[0]);
+					return;
+			}
+		}
 	}
 
 }

@@ -176,7 +176,7 @@ namespace GeneXus.Programs {
          // Host, port, timeout, base URL, credentials and endpoint path all come from the
          // "ws_polizas_nd_contratante" configuration entry, not from code.
          GXt_SdtSDTInfoWS1 = AV13SDTInfoWS;
-         new prcobtenerinfows(context ).execute(  "ws_polizas_nd_contratante", out  GXt_SdtSDTInfoWS1) ;
+         new prcobtenerinfowswf(context ).execute(  "ws_polizas_nd_contratante", out  GXt_SdtSDTInfoWS1) ;
          AV13SDTInfoWS = GXt_SdtSDTInfoWS1;
          AV10httpclient.Host = AV13SDTInfoWS.gxTpr_Host;
          AV10httpclient.Port = (int)(AV13SDTInfoWS.gxTpr_Port);
