@@ -2,12 +2,11 @@
 // Serves the four contracts of DESIGN.md (token, polizas, nropropuesta, polizasnd) over HTTP,
 // every answer computed from the request and the data file (data.json).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Web.Script.Serialization;
@@ -16,18 +15,7 @@ namespace WsStandIn
 {
 	public class Program
 	{
-		const string DateFormat = "yyyy-MM-ddTHH:mm:ss";
-
-		// Members of one policy item, in the order they are written.
-		static readonly string[] PolizaMembers = {
-			"PolizaNumero", "PolizaEndosoNumero", "TipoEndosoNombre", "PolizaFechaEmision",
-			"PolizaEndosoMonto", "PolizaVigenciaDesde", "PolizaVigenciaHasta", "PlanPagoFolio",
-			"PlanPagoId", "ContratanteCodIdentificador", "ContratanteNombreCompleto", "MonedaCodigo",
-			"CorredorNombre", "PolizaRenovacion", "PolizaReaseguroFacultativo", "PolizaCoaseguro",
-			"PolizaTipoDocumentacion", "PolizaProvisoria", "PolizaParticipacion", "PolizaDocumentada",
-			"PolizaEstado" };
-		static readonly HashSet<string> DateMembers = new HashSet<string> {
-			"PolizaFechaEmision", "PolizaVigenciaDesde", "PolizaVigenciaHasta" };
+		static readonly JavaScriptSerializer Json = new JavaScriptSerializer();
 
 		// Tokens issued by this process.
 		static readonly HashSet<string> Issued = new HashSet<string>();
@@ -42,23 +30,18 @@ namespace WsStandIn
 		static void Main(string[] args)
 		{
 			int port = args.Length > 0 ? int.Parse(args[0], CultureInfo.InvariantCulture) : 8081;
-			string dataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json");
-			Start(port, dataFile);
+			Start(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
 			Console.WriteLine("Listening on http://localhost:" + port + "/");
 			Thread.Sleep(Timeout.Infinite);
 		}
 
 		public static HttpListener Start(int port, string dataFile)
 		{
-			var data = (Dictionary<string, object>)new JavaScriptSerializer().DeserializeObject(
-				File.ReadAllText(dataFile, Encoding.UTF8));
-			var server = new Program(data);
+			var server = new Program((Dictionary<string, object>)Json.DeserializeObject(File.ReadAllText(dataFile, Encoding.UTF8)));
 			var listener = new HttpListener();
-			listener.Prefixes.Add("http://localhost:" + port.ToString(CultureInfo.InvariantCulture) + "/");
+			listener.Prefixes.Add("http://localhost:" + port + "/");
 			listener.Start();
-			var thread = new Thread(() => server.Serve(listener));
-			thread.IsBackground = true;
-			thread.Start();
+			new Thread(() => server.Serve(listener)) { IsBackground = true }.Start();
 			return listener;
 		}
 
@@ -66,219 +49,119 @@ namespace WsStandIn
 		{
 			while (listener.IsListening)
 			{
-				HttpListenerContext ctx;
+				HttpListenerContext call;
 				try
 				{
-					ctx = listener.GetContext();
+					call = listener.GetContext();
 				}
-				catch (Exception)
+				catch (HttpListenerException)
 				{
-					if (!listener.IsListening) return;
-					continue;
+					return;
 				}
-				ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
+				ThreadPool.QueueUserWorkItem(_ => Handle(call));
 			}
 		}
 
-		class HttpError : Exception
-		{
-			public readonly int Status;
-			public HttpError(int status) { Status = status; }
-		}
-
-		void Handle(HttpListenerContext ctx)
+		void Handle(HttpListenerContext call)
 		{
 			int status = 200;
 			string body = "";
 			try
 			{
-				string path = ctx.Request.Url.AbsolutePath.TrimEnd('/');
-				string service = path.Substring(path.LastIndexOf('/') + 1).ToLowerInvariant();
-				if (service != "token" && service != "polizas" && service != "nropropuesta" && service != "polizasnd")
-					throw new HttpError(404);
-				if (ctx.Request.HttpMethod != "POST")
-					throw new HttpError(405);
-				string text;
-				using (var reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
-					text = reader.ReadToEnd();
-				Dictionary<string, object> request;
-				try
-				{
-					request = new JavaScriptSerializer().DeserializeObject(text) as Dictionary<string, object>;
-				}
-				catch (Exception)
-				{
-					request = null;
-				}
-				if (request == null)
-					throw new HttpError(400);
+				var request = (Dictionary<string, object>)Json.DeserializeObject(new StreamReader(call.Request.InputStream, Encoding.UTF8).ReadToEnd());
 				object answer;
-				switch (service)
+				switch (call.Request.Url.Segments.Last())
 				{
 					case "token": answer = Token(request); break;
 					case "polizas": answer = Polizas(request); break;
 					case "nropropuesta": answer = NroPropuesta(request); break;
-					default: answer = PolizasNd(request); break;
+					case "polizasnd": answer = PolizasNd(request); break;
+					default: answer = null; status = 404; break;
 				}
-				body = new JavaScriptSerializer().Serialize(answer);
-			}
-			catch (HttpError e)
-			{
-				status = e.Status;
-			}
-			catch (Exception)
-			{
-				status = 500;
-			}
-			try
-			{
-				byte[] bytes = new UTF8Encoding(false).GetBytes(body);
-				ctx.Response.StatusCode = status;
-				ctx.Response.ContentType = "application/json; charset=utf-8";
-				ctx.Response.ContentLength64 = bytes.Length;
-				ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-				ctx.Response.OutputStream.Close();
+				if (answer == null && status == 200)
+					status = 401;
+				else if (answer != null)
+					body = Json.Serialize(answer);
 			}
 			catch (Exception)
 			{
-				// The client went away; nothing more to do.
+				status = 400;
 			}
+			byte[] bytes = Encoding.UTF8.GetBytes(body);
+			call.Response.StatusCode = status;
+			call.Response.ContentType = "application/json; charset=utf-8";
+			call.Response.OutputStream.Write(bytes, 0, bytes.Length);
+			call.Response.Close();
 		}
 
+		// A new token when the credentials are those of the data file; null (401) otherwise.
 		object Token(Dictionary<string, object> request)
 		{
 			foreach (string name in new[] { "client_id", "username", "password" })
 			{
-				if (!request.ContainsKey(name) || !(request[name] is string) || (string)request[name] != Text(data[name]))
-					throw new HttpError(401);
+				if (!request.ContainsKey(name) || Text(request[name]) != Text(data[name]))
+					return null;
 			}
-			var bytes = new byte[24];
-			using (var rng = RandomNumberGenerator.Create())
-				rng.GetBytes(bytes);
-			string token = BitConverter.ToString(bytes).Replace("-", "").ToLowerInvariant();
+			string token = Guid.NewGuid().ToString("N");
 			lock (Issued)
 				Issued.Add(token);
 			return new Dictionary<string, object> { { "access_token", token } };
 		}
 
+		// The broker's policy items, as the data file holds them.
 		object Polizas(Dictionary<string, object> request)
 		{
-			long corredor = Number(request, "CorredorId");
-			var items = new List<object>();
-			foreach (Dictionary<string, object> p in List("polizas"))
-			{
-				if (ToLong(p["CorredorId"]) != corredor) continue;
-				var item = new Dictionary<string, object>();
-				foreach (string m in PolizaMembers)
-				{
-					object v = p.ContainsKey(m) ? p[m] : null;
-					if (DateMembers.Contains(m))
-						v = DateTime.ParseExact(Text(v), DateFormat, CultureInfo.InvariantCulture).ToString(DateFormat, CultureInfo.InvariantCulture);
-					else if (m == "PolizaNumero")
-						v = Text(v);
-					item[m] = v;
-				}
-				items.Add(item);
-			}
-			return items;
+			return Items("polizas").Where(p => Text(p["CorredorId"]) == Text(request["CorredorId"])).ToList();
 		}
 
+		// The asked policies come as a JSON array text with ' for ": one item for each asked
+		// policy and endorsement that the data file holds a proposal number for.
 		object NroPropuesta(Dictionary<string, object> request)
 		{
-			object asked;
-			if (!request.TryGetValue("strDocumentosNroPolizaCALDELOR", out asked) || !(asked is string))
-				throw new HttpError(400);
-			object[] pairs;
-			try
-			{
-				pairs = new JavaScriptSerializer().DeserializeObject(((string)asked).Replace('\'', '"')) as object[];
-			}
-			catch (Exception)
-			{
-				pairs = null;
-			}
-			if (pairs == null)
-				throw new HttpError(400);
 			var items = new List<object>();
-			foreach (object o in pairs)
+			foreach (Dictionary<string, object> asked in (object[])Json.DeserializeObject(((string)request["strDocumentosNroPolizaCALDELOR"]).Replace('\'', '"')))
 			{
-				var pair = o as Dictionary<string, object>;
-				decimal poliza, endoso;
-				if (pair == null || !pair.ContainsKey("PolizaNumero") || !pair.ContainsKey("PolizaEndosoNumeros")
-					|| !TryDecimal(pair["PolizaNumero"], out poliza) || !TryDecimal(pair["PolizaEndosoNumeros"], out endoso))
-					continue;
-				foreach (Dictionary<string, object> p in List("propuestas"))
+				foreach (var p in Items("propuestas"))
 				{
-					decimal pp, pe;
-					if (TryDecimal(p["PolizaNumero"], out pp) && TryDecimal(p["PolizaEndosoNumero"], out pe)
-						&& pp == poliza && pe == endoso)
+					if (Number(p["PolizaNumero"]) == Number(asked["PolizaNumero"]) && Number(p["PolizaEndosoNumero"]) == Number(asked["PolizaEndosoNumeros"]))
 					{
 						items.Add(new Dictionary<string, object> {
-							{ "DocumentosNroPolizaQBE", (long)pp },
-							{ "DocumentosNroEndoso", (long)pe },
-							{ "DocumentosNroPropuesta", Text(p["NroPropuesta"]) } });
+							{ "DocumentosNroPolizaQBE", Number(p["PolizaNumero"]) },
+							{ "DocumentosNroEndoso", Number(p["PolizaEndosoNumero"]) },
+							{ "DocumentosNroPropuesta", p["NroPropuesta"] } });
 					}
 				}
 			}
 			return new Dictionary<string, object> { { "SDTPolizaNroPropuesta", items } };
 		}
 
+		// The undocumented items of the broker and contratante; null (401) for a token not issued here.
 		object PolizasNd(Dictionary<string, object> request)
 		{
-			long corredor = Number(request, "CorredorId");
-			object x;
-			if (!request.TryGetValue("ContratanteCodIdentificador", out x) || x == null || x is IDictionary || x is object[])
-				throw new HttpError(400);
-			string contratante = Text(x);
-			object token;
-			request.TryGetValue("token", out token);
-			bool known;
 			lock (Issued)
-				known = token is string && Issued.Contains((string)token);
-			if (!known)
-				throw new HttpError(401);
-			var items = new List<object>();
-			foreach (Dictionary<string, object> n in List("nodocumentados"))
 			{
-				if (ToLong(n["CorredorId"]) != corredor || Text(n["ContratanteCodIdentificador"]) != contratante)
-					continue;
-				items.Add(new Dictionary<string, object> {
-					{ "MonedaCodigo", Text(n["MonedaCodigo"]) },
-					{ "TotalDeuda", Convert.ToDecimal(n["TotalDeuda"], CultureInfo.InvariantCulture) } });
+				if (!request.ContainsKey("token") || !Issued.Contains(Text(request["token"])))
+					return null;
 			}
-			return new Dictionary<string, object> { { "SdtPolizaItemsHistoricosNoDocumentados", items } };
+			var items = Items("nodocumentados").Where(n => Text(n["CorredorId"]) == Text(request["CorredorId"])
+				&& Text(n["ContratanteCodIdentificador"]) == Text(request["ContratanteCodIdentificador"]))
+				.Select(n => new Dictionary<string, object> { { "MonedaCodigo", n["MonedaCodigo"] }, { "TotalDeuda", n["TotalDeuda"] } });
+			return new Dictionary<string, object> { { "SdtPolizaItemsHistoricosNoDocumentados", items.ToList() } };
 		}
 
-		IEnumerable List(string name)
+		IEnumerable<Dictionary<string, object>> Items(string name)
 		{
-			object v;
-			return data.TryGetValue(name, out v) && v is object[] ? (object[])v : new object[0];
+			return ((object[])data[name]).Cast<Dictionary<string, object>>();
 		}
 
-		static string Text(object v)
+		static string Text(object value)
 		{
-			return Convert.ToString(v, CultureInfo.InvariantCulture) ?? "";
+			return Convert.ToString(value, CultureInfo.InvariantCulture);
 		}
 
-		static long ToLong(object v)
+		static long Number(object value)
 		{
-			return Convert.ToInt64(v, CultureInfo.InvariantCulture);
-		}
-
-		static bool TryDecimal(object v, out decimal d)
-		{
-			return decimal.TryParse(Text(v), NumberStyles.Number, CultureInfo.InvariantCulture, out d);
-		}
-
-		// A required whole number member of the request (a JSON number or a numeric string).
-		static long Number(Dictionary<string, object> request, string name)
-		{
-			object v;
-			decimal d;
-			if (!request.TryGetValue(name, out v) || v == null || v is IDictionary || v is object[]
-				|| !TryDecimal(v, out d) || d != decimal.Truncate(d))
-				throw new HttpError(400);
-			return (long)d;
+			return long.Parse(Text(value), CultureInfo.InvariantCulture);
 		}
 	}
 }
