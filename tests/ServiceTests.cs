@@ -18,7 +18,7 @@ namespace Backend.Tests
 		}
 
 		[Fact]
-		public void AGetAnswersTheDashboardAndRefreshesTheBrokersPoliciesInTheBackground( )
+		public void AGetAnswersTheDashboardAndRefreshesTheBrokersPoliciesInTheBackgroundBrokerByBroker( )
 		{
 			Db.Fresh(Db.StandIn);
 			using ( WebServiceHost host = Program.Open() )
@@ -33,7 +33,9 @@ namespace Backend.Tests
 				Assert.Equal(new[] { 15000.50m, 820m, 3200.25m }, answer.gxTpr_Sdtpolizaitemshistoricosnodocumentados.Select(i => i.gxTpr_Totaldeuda));
 				Assert.Equal(2, answer.gxTpr_Cuotasvencidas);
 				Assert.Equal(3, answer.gxTpr_Cuotasporvencer);
+				Get(host, 2, 20, 2);
 			}
+			Assert.Single(Db.WaitFor(1, "SELECT * FROM [PCPoliza] WHERE [PCorredorId] = 2"));
 			var rows = Db.WaitFor(4, "SELECT [PPolizaNumero], [PPolizaEndosoNumeros], [PNroPropuesta] FROM [PCPoliza] WHERE [PCorredorId] = 1 ORDER BY [PCPolizaId]");
 			Assert.Equal(new[] { "1001 0 PR-7001", "1001 1 PR-7002", "1002 0 ", "1003 0 PR-7004" }, rows.Select(r => string.Join(" ", r)));
 		}

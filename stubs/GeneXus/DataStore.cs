@@ -128,6 +128,7 @@ namespace GeneXus.Data.NTier
 				reader.Close();
 				reader = null;
 			}
+			command.Dispose();
 		}
 
 		// Parameters bind by position to the names of the cursor's parameter list.

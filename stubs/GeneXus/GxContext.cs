@@ -1,10 +1,10 @@
 // Stand-in for the GeneXus runtime: the context, its session, its data stores and its connection.
-// Every data store runs on the SQLite connection string named Default in the config file; the
-// connection and a transaction open on first use.
+// Every data store runs on the SQLite connection string named Default in the config file. The
+// connection opens on first use; queries read what is committed, and the first statement that
+// writes opens a transaction, which waits for any other writer's to end.
 using System;
 using System.Collections.Concurrent;
 using System.Configuration;
-using System.Data;
 using System.Globalization;
 using Mono.Data.Sqlite;
 using GeneXus.Data;
@@ -65,9 +65,9 @@ namespace GeneXus.Application
 				connection = new SqliteConnection(ConfigurationManager.ConnectionStrings["Default"].ConnectionString);
 				connection.Open();
 			}
-			if ( transaction == null )
+			if ( transaction == null && !sql.StartsWith("SELECT") )
 			{
-				transaction = connection.BeginTransaction(IsolationLevel.ReadCommitted);
+				transaction = connection.BeginTransaction();
 			}
 			return new SqliteCommand(sql, connection, transaction);
 		}
