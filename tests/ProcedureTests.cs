@@ -28,6 +28,8 @@ namespace Backend.Tests
 			return answer;
 		}
 
+		// prcobtenernropropuestapoliza is handed no broker nor presentation type, so it looks at the
+		// fetches of broker 0 with an empty TipoPresentacion.
 		const string OneProposal = "{\"SDTPolizaNroPropuesta\":[{\"DocumentosNroPolizaQBE\":1001,\"DocumentosNroEndoso\":0,\"DocumentosNroPropuesta\":\"P\"}]}";
 
 		[Fact]

@@ -101,7 +101,8 @@ namespace Backend.Tests
 	}
 
 	// A web service on localhost that records each request as "service body" and answers the
-	// reply set for that service (the last segment of the path), or HTTP 500 with no body.
+	// reply set for that service (the last segment of the path), or HTTP 500 with no body. Making
+	// one makes the test database anew, pointed at it.
 	public class Recorder : IDisposable
 	{
 		public const int Port = 18082;
