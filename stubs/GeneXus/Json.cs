@@ -97,7 +97,7 @@ namespace GeneXus.Utils
 
 	public class GXBaseCollection<T> : IEnumerable<T>
 	{
-		List<T> items = new List<T>();
+		protected List<T> items = new List<T>();
 
 		public GXBaseCollection( )
 		{
@@ -169,31 +169,12 @@ namespace GeneXus.Utils
 		}
 	}
 
-	public class GxSimpleCollection<T>
+	public class GxSimpleCollection<T> : GXBaseCollection<T>
 	{
-		List<T> items = new List<T>();
-
 		// 1-based; 0 when the value is absent.
 		public int IndexOf( T value )
 		{
 			return items.IndexOf(value) + 1;
-		}
-
-		public void Add( T value, int index )
-		{
-			if ( index == 0 )
-			{
-				items.Add(value);
-			}
-			else
-			{
-				items.Insert(index - 1, value);
-			}
-		}
-
-		public void Clear( )
-		{
-			items.Clear();
 		}
 	}
 }
