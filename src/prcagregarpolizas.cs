@@ -107,7 +107,7 @@ public class prcagregarpolizas : GXProcedure
 		}
 		// One lookup call covers every endorsement, so it must come after the first loop has
 		// filled AV18SDTPolizasEndoso and before any insert reads its results.
-		new prcobtenernropropuestapoliza(context ).execute(  AV18SDTPolizasEndoso, out  AV14SDTPolizaNroPropuesta) ;
+		new prcobtenernropropuestapoliza(context ).execute(  AV9CorredorId,  AV18SDTPolizasEndoso, out  AV14SDTPolizaNroPropuesta) ;
 		AV25GXV2 = 1;
 		while ( AV25GXV2 <= AV21SdtPolizaEndoso.Count )
 		{

@@ -40,38 +40,43 @@ namespace GeneXus.Programs {
 		{
 		}
 
-		public void execute( GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem> aP0_SDTPolizasEndoso ,
-							out GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> aP1_SDTPolizaNroPropuesta )
+		public void execute( long aP0_CorredorId ,
+							GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem> aP1_SDTPolizasEndoso ,
+							out GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> aP2_SDTPolizaNroPropuesta )
 		{
-			this.AV23SDTPolizasEndoso = aP0_SDTPolizasEndoso;
+			this.AV10CorredorId = aP0_CorredorId;
+			this.AV23SDTPolizasEndoso = aP1_SDTPolizasEndoso;
 			// The output collection is created empty before the run. It is replaced only when the
 			// service is called.
 			this.AV19SDTPolizaNroPropuesta = new GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem>( context, "SDTPolizaNroPropuestaItem", "PortalCorredores") ;
 			initialize();
 			executePrivate();
-			aP1_SDTPolizaNroPropuesta=this.AV19SDTPolizaNroPropuesta;
+			aP2_SDTPolizaNroPropuesta=this.AV19SDTPolizaNroPropuesta;
 		}
 
-		public GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> executeUdp( GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem> aP0_SDTPolizasEndoso )
+		public GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> executeUdp( long aP0_CorredorId ,
+																								GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem> aP1_SDTPolizasEndoso )
 		{
 			// This wraps execute for callers that want the collection as a return value.
-			execute(aP0_SDTPolizasEndoso, out aP1_SDTPolizaNroPropuesta);
+			execute(aP0_CorredorId, aP1_SDTPolizasEndoso, out aP2_SDTPolizaNroPropuesta);
 			return AV19SDTPolizaNroPropuesta ;
 		}
 
-		public void executeSubmit( GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem> aP0_SDTPolizasEndoso ,
-								  out GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> aP1_SDTPolizaNroPropuesta )
+		public void executeSubmit( long aP0_CorredorId ,
+								  GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem> aP1_SDTPolizasEndoso ,
+								  out GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> aP2_SDTPolizaNroPropuesta )
 		{
 			prcobtenernropropuestapoliza objprcobtenernropropuestapoliza;
 			objprcobtenernropropuestapoliza = new prcobtenernropropuestapoliza();
-			objprcobtenernropropuestapoliza.AV23SDTPolizasEndoso = aP0_SDTPolizasEndoso;
+			objprcobtenernropropuestapoliza.AV10CorredorId = aP0_CorredorId;
+			objprcobtenernropropuestapoliza.AV23SDTPolizasEndoso = aP1_SDTPolizasEndoso;
 			objprcobtenernropropuestapoliza.AV19SDTPolizaNroPropuesta = new GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem>( context, "SDTPolizaNroPropuestaItem", "PortalCorredores") ;
 			objprcobtenernropropuestapoliza.context.SetSubmitInitialConfig(context);
 			objprcobtenernropropuestapoliza.initialize();
 			// The copy runs on a thread-pool thread with the caller's culture. The out value is
 			// set from this instance as soon as the work is queued.
 			ThreadPool.QueueUserWorkItem(PropagateCulture(new WaitCallback(executePrivateCatch)), objprcobtenernropropuestapoliza);
-			aP1_SDTPolizaNroPropuesta=this.AV19SDTPolizaNroPropuesta;
+			aP2_SDTPolizaNroPropuesta=this.AV19SDTPolizaNroPropuesta;
 		}
 
 		private void executePrivateCatch( object stateInfo )
@@ -299,7 +304,7 @@ namespace GeneXus.Programs {
 		private string[] P00493_A35PCParametroValor ;
 		private bool[] P00493_n35PCParametroValor ;
 		private long[] P00493_A32PCParametroID ;
-		private GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> aP1_SDTPolizaNroPropuesta ;
+		private GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> aP2_SDTPolizaNroPropuesta ;
 		private GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> AV19SDTPolizaNroPropuesta ;
 		private GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem> AV23SDTPolizasEndoso ;
 		private SdtSDTInfoWS AV15SDTInfoWS ;

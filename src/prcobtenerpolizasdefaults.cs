@@ -243,8 +243,9 @@ namespace GeneXus.Programs {
       }
 
       /// <summary>
-      /// Renders a value as a JSON token. Text made only of digits, '.' and '-' is returned bare,
-      /// as a number. Anything else, including null or blank, becomes a quoted string.
+      /// Renders a value as a JSON token. Text that is a JSON number (digits, an optional leading
+      /// '-' and one '.', no leading zero) is returned bare. Anything else, including null, blank,
+      /// "007", "-" or "1.2.3", becomes a quoted string.
       /// </summary>
       private static string JsonValue( string value )
       {
@@ -261,6 +262,7 @@ namespace GeneXus.Programs {
                break;
             }
          }
+         numeric = numeric && System.Text.RegularExpressions.Regex.IsMatch(trimmed, "^-?(0|[1-9][0-9]*)(\\.[0-9]+)?$");
          if ( numeric )
          {
             // The untrimmed text is returned, so surrounding blanks stay outside any quotes.

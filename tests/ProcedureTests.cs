@@ -24,12 +24,12 @@ namespace Backend.Tests
 			GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem> asked = new GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem>();
 			asked.Add(new SdtSDTPolizasEndoso_SDTPolizasEndosoItem { gxTpr_Polizanumero = "1001", gxTpr_Polizaendosonumeros = "0" }, 0);
 			GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> answer;
-			new prcobtenernropropuestapoliza(new GxContext()).execute(asked, out answer);
+			new prcobtenernropropuestapoliza(new GxContext()).execute(7, asked, out answer);
 			return answer;
 		}
 
-		// prcobtenernropropuestapoliza is handed no broker nor presentation type, so it looks at the
-		// fetches of broker 0 with an empty TipoPresentacion.
+		// prcobtenernropropuestapoliza is handed the broker but no presentation type, so it looks at
+		// the broker's fetches with an empty TipoPresentacion.
 		const string OneProposal = "{\"SDTPolizaNroPropuesta\":[{\"DocumentosNroPolizaQBE\":1001,\"DocumentosNroEndoso\":0,\"DocumentosNroPropuesta\":\"P\"}]}";
 
 		[Fact]
@@ -46,6 +46,8 @@ namespace Backend.Tests
 				polizas.Add(Poliza("1001", 0), 0);
 				polizas.Add(Poliza("1001", 1), 0);
 				polizas.Add(Poliza("1002", 0), 0);
+				// A stale run's row of the same broker is replaced, not kept beside the new ones.
+				Db.Exec("INSERT INTO [PCPoliza] ([PCorredorId], [PPolizaNumero]) VALUES (7, '999')");
 				GxContext context = new GxContext();
 				new prcagregarpolizas(context).execute(7, polizas);
 				// Read on another connection before the caller's context closes: committed.
@@ -63,7 +65,7 @@ namespace Backend.Tests
 			using ( Recorder ws = new Recorder() )
 			{
 				ws.Replies["nropropuesta"] = OneProposal;
-				Db.Exec("INSERT INTO [PCPlanPago] ([CorredorId], [TipoPresentacion], [ConsultaFechaHora]) VALUES (0, '', @p0)", Db.Ago(60));
+				Db.Exec("INSERT INTO [PCPlanPago] ([CorredorId], [TipoPresentacion], [ConsultaFechaHora]) VALUES (7, '', @p0)", Db.Ago(60));
 				Assert.Equal(0, NroPropuesta().Count);
 				Assert.Empty(ws.Requests);
 			}
@@ -75,7 +77,7 @@ namespace Backend.Tests
 			using ( Recorder ws = new Recorder() )
 			{
 				ws.Replies["nropropuesta"] = OneProposal;
-				Db.Exec("INSERT INTO [PCPlanPago] ([CorredorId], [TipoPresentacion], [ConsultaFechaHora]) VALUES (0, '', @p0)", Db.Ago(7200));
+				Db.Exec("INSERT INTO [PCPlanPago] ([CorredorId], [TipoPresentacion], [ConsultaFechaHora]) VALUES (7, '', @p0)", Db.Ago(7200));
 				Db.Exec("UPDATE [PCParametro] SET [PCParametroValor] = '10000' WHERE [PCParametroTipo] = 'VigenciaData'");
 				Assert.Equal(0, NroPropuesta().Count);
 				Assert.Empty(ws.Requests);
@@ -134,6 +136,9 @@ namespace Backend.Tests
 				Assert.Equal("polizasnd {\"CorredorId\": 1 , \"ContratanteCodIdentificador\" : 20123456 , \"token\" : \"tok-9\"}", ws.Requests[1]);
 				Monedas("EMP-77");
 				Assert.Contains("\"ContratanteCodIdentificador\" : \"EMP-77\" ,", ws.Requests[3]);
+				// Not a JSON number: a leading zero would be invalid or lost.
+				Monedas("00123");
+				Assert.Contains("\"ContratanteCodIdentificador\" : \"00123\" ,", ws.Requests[5]);
 			}
 		}
 
