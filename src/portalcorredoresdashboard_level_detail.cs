@@ -106,12 +106,8 @@ namespace GeneXus.Programs
 			if ( StringUtil.StrCmp(Gxwebsession.Get(Gxids), "") == 0 )
 			{
 				new GeneXus.Core.genexus.common.ui.SdtProgress(context).showwithtitle( "Obteniendo información..") ;
-				GXt_char1 = AV5ContratanteNombreCompleto;
-				new prcobtenernombrecontratante(context ).execute( AV11PCCorredorId, AV12ContratanteId, out  GXt_char1) ;
-				AV5ContratanteNombreCompleto = GXt_char1;
-				GXt_char1 = AV13ContratanteCodIdentificador;
-				new prcobtenercontratantecodidentificador(context ).execute( AV11PCCorredorId, AV12ContratanteId, out  GXt_char1) ;
-				AV13ContratanteCodIdentificador = GXt_char1;
+				new prcobtenernombrecontratante(context ).execute( AV11PCCorredorId, AV12ContratanteId, out  AV5ContratanteNombreCompleto) ;
+				new prcobtenercontratantecodidentificador(context ).execute( AV11PCCorredorId, AV12ContratanteId, out  AV13ContratanteCodIdentificador) ;
 				new prcobtenercantidadpolizasndcontratante(context ).execute( AV11PCCorredorId, AV13ContratanteCodIdentificador, out  AV14SdtPolizaItemsHistoricosNoDocumentados, out  AV18SDTMonedas) ;
 				AV6NoDocumentadas = AV14SdtPolizaItemsHistoricosNoDocumentados.Count;
 				if ( AV18SDTMonedas.Count > 0 )
@@ -185,7 +181,6 @@ namespace GeneXus.Programs
 			Gxwebsession = context.GetSession();
 			AV5ContratanteNombreCompleto = "";
 			AV13ContratanteCodIdentificador = "";
-			GXt_char1 = "";
 			AV14SdtPolizaItemsHistoricosNoDocumentados = new GXBaseCollection<SdtSdtPolizaItemsHistoricosNoDocumentados_SdtPolizaItemsHistoricosNoDocumentadosItem>( context, "SdtPolizaItemsHistoricosNoDocumentadosItem", "PortalCorredores");
 			AV18SDTMonedas = new GXBaseCollection<SdtSDTMonedas_SDTMonedasItem>( context, "SDTMonedasItem", "PortalCorredores");
 			AV17item = new SdtSdtPolizaItemsHistoricosNoDocumentados_SdtPolizaItemsHistoricosNoDocumentadosItem(context);
@@ -202,7 +197,6 @@ namespace GeneXus.Programs
 		private long AV12ContratanteId ;
 		private decimal AV7MontoNoDocumentadas ;
 		private string Gxids ;
-		private string GXt_char1 ;
 		private IGxSession Gxwebsession ;
 		private string AV5ContratanteNombreCompleto ;
 		private string AV13ContratanteCodIdentificador ;

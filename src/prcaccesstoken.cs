@@ -32,9 +32,7 @@ namespace GeneXus.Programs
 
 		void executePrivate( )
 		{
-			GXt_SdtSDTInfoWS1 = AV11SDTInfoWS;
-			new prcobtenerinfowswf(context ).execute(  "ws_access_token", out  GXt_SdtSDTInfoWS1) ;
-			AV11SDTInfoWS = GXt_SdtSDTInfoWS1;
+			new prcobtenerinfowswf(context ).execute(  "ws_access_token", out  AV11SDTInfoWS) ;
 			AV12httpclient.Host = AV11SDTInfoWS.gxTpr_Host;
 			AV12httpclient.Port = (int)(AV11SDTInfoWS.gxTpr_Port);
 			AV12httpclient.Timeout = (int)(AV11SDTInfoWS.gxTpr_Timeout);
@@ -67,7 +65,6 @@ namespace GeneXus.Programs
 		public override void initialize( )
 		{
 			AV11SDTInfoWS = new SdtSDTInfoWS(context);
-			GXt_SdtSDTInfoWS1 = new SdtSDTInfoWS(context);
 			AV12httpclient = new GxHttpClient( context);
 			AV13body = "";
 			AV14Pgmname = "prcAccessToken";
@@ -81,7 +78,6 @@ namespace GeneXus.Programs
 		private GxHttpClient AV12httpclient ;
 		private SdtAccessTokenSDT AV10AccessTokenSDT ;
 		private SdtSDTInfoWS AV11SDTInfoWS ;
-		private SdtSDTInfoWS GXt_SdtSDTInfoWS1 ;
 	}
 
 }

@@ -159,11 +159,9 @@ namespace GeneXus.Programs {
 				// The broker's session data is cleared before the service call. This happens even
 				// if the call that follows fails.
 				new prceliminardatossesion(context ).execute(  AV10CorredorId) ;
-				GXt_SdtSDTInfoWS1 = AV15SDTInfoWS;
 				// Host, port, timeout, base URL, TLS flag and resource path all come from the
 				// entry named ws_poliza_nropropuesta.
-				new prcobtenerinfowswf(context ).execute(  "ws_poliza_nropropuesta", out  GXt_SdtSDTInfoWS1) ;
-				AV15SDTInfoWS = GXt_SdtSDTInfoWS1;
+				new prcobtenerinfowswf(context ).execute(  "ws_poliza_nropropuesta", out  AV15SDTInfoWS) ;
 				AV9httpclient.Host = AV15SDTInfoWS.gxTpr_Host;
 				AV9httpclient.Port = (int)(AV15SDTInfoWS.gxTpr_Port);
 				AV9httpclient.Timeout = (int)(AV15SDTInfoWS.gxTpr_Timeout);
@@ -236,7 +234,6 @@ namespace GeneXus.Programs {
 			A33PCParametroTipo = "";
 			A35PCParametroValor = "";
 			AV15SDTInfoWS = new SdtSDTInfoWS(context);
-			GXt_SdtSDTInfoWS1 = new SdtSDTInfoWS(context);
 			AV9httpclient = new GxHttpClient( context);
 			AV22strPolizaNumero = "";
 			AV21body = "";
@@ -308,7 +305,6 @@ namespace GeneXus.Programs {
 		private GXBaseCollection<SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem> AV19SDTPolizaNroPropuesta ;
 		private GXBaseCollection<SdtSDTPolizasEndoso_SDTPolizasEndosoItem> AV23SDTPolizasEndoso ;
 		private SdtSDTInfoWS AV15SDTInfoWS ;
-		private SdtSDTInfoWS GXt_SdtSDTInfoWS1 ;
 		private SdtSDTOutPolizaNroPropuesta AV20SDTOutPolizaNroPropuesta ;
 	}
 

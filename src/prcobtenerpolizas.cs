@@ -102,9 +102,7 @@ namespace GeneXus.Programs
 			}
 			if ( AV13diferencia > Convert.ToDecimal( AV14VigenciaData) )
 			{
-				GXt_SdtSDTInfoWS1 = AV15SDTInfoWS;
-				new prcobtenerinfowswf(context ).execute(  "ws_polizas_corredor", out  GXt_SdtSDTInfoWS1) ;
-				AV15SDTInfoWS = GXt_SdtSDTInfoWS1;
+				new prcobtenerinfowswf(context ).execute(  "ws_polizas_corredor", out  AV15SDTInfoWS) ;
 				AV16httpclient.Host = AV15SDTInfoWS.gxTpr_Host;
 				AV16httpclient.Port = (int)(AV15SDTInfoWS.gxTpr_Port);
 				AV16httpclient.Timeout = (int)(AV15SDTInfoWS.gxTpr_Timeout);
@@ -158,7 +156,6 @@ namespace GeneXus.Programs
 			A33PCParametroTipo = "";
 			A35PCParametroValor = "";
 			AV15SDTInfoWS = new SdtSDTInfoWS(context);
-			GXt_SdtSDTInfoWS1 = new SdtSDTInfoWS(context);
 			AV16httpclient = new GxHttpClient( context);
 			AV17body = "";
 			AV18SdtPolizaEndoso = new GXBaseCollection<SdtSdtPolizaEndoso_SdtPolizaEndosoItem>( context, "SdtPolizaEndosoItem", "PortalCorredores");
@@ -213,7 +210,6 @@ namespace GeneXus.Programs
 		private long[] P00293_A32PCParametroID ;
 		private GXBaseCollection<SdtSdtPolizaEndoso_SdtPolizaEndosoItem> AV18SdtPolizaEndoso ;
 		private SdtSDTInfoWS AV15SDTInfoWS ;
-		private SdtSDTInfoWS GXt_SdtSDTInfoWS1 ;
 	}
 
 }

@@ -175,19 +175,15 @@ namespace GeneXus.Programs {
       {
          // Host, port, timeout, base URL, credentials and endpoint path all come from the
          // "ws_polizas_nd_contratante" configuration entry, not from code.
-         GXt_SdtSDTInfoWS1 = AV13SDTInfoWS;
-         new prcobtenerinfowswf(context ).execute(  "ws_polizas_nd_contratante", out  GXt_SdtSDTInfoWS1) ;
-         AV13SDTInfoWS = GXt_SdtSDTInfoWS1;
+         new prcobtenerinfowswf(context ).execute(  "ws_polizas_nd_contratante", out  AV13SDTInfoWS) ;
          AV10httpclient.Host = AV13SDTInfoWS.gxTpr_Host;
          AV10httpclient.Port = (int)(AV13SDTInfoWS.gxTpr_Port);
          AV10httpclient.Timeout = (int)(AV13SDTInfoWS.gxTpr_Timeout);
          AV10httpclient.BaseURL = AV13SDTInfoWS.gxTpr_Baseurl;
          AV10httpclient.Secure = (int)(AV13SDTInfoWS.gxTpr_Secure);
-         GXt_SdtAccessTokenSDT2 = AV8AccessTokenSDT;
          // A token is requested on every run with the configured user and password. It is sent
          // inside the JSON body, not in a header.
-         new prcaccesstoken(context ).execute(  AV13SDTInfoWS.gxTpr_Username,  AV13SDTInfoWS.gxTpr_Password, out  GXt_SdtAccessTokenSDT2) ;
-         AV8AccessTokenSDT = GXt_SdtAccessTokenSDT2;
+         new prcaccesstoken(context ).execute(  AV13SDTInfoWS.gxTpr_Username,  AV13SDTInfoWS.gxTpr_Password, out  AV8AccessTokenSDT) ;
          new logtxt(context ).execute(  AV31Pgmname,  "access_token: ***") ;
          // The body is built by hand. CorredorId is written as a bare number with no leading
          // blanks; for example 42 with identifier 123 gives {"CorredorId": 42 ,
@@ -307,10 +303,8 @@ namespace GeneXus.Programs {
       public override void initialize( )
       {
          AV13SDTInfoWS = new SdtSDTInfoWS(context);
-         GXt_SdtSDTInfoWS1 = new SdtSDTInfoWS(context);
          AV10httpclient = new GxHttpClient( context);
          AV8AccessTokenSDT = new SdtAccessTokenSDT(context);
-         GXt_SdtAccessTokenSDT2 = new SdtAccessTokenSDT(context);
          AV31Pgmname = "";
          AV15body = "";
          AV23SdtOutPolizaItemsHistoricosNoDocumentados = new SdtSdtOutPolizaItemsHistoricosNoDocumentados(context);
@@ -334,9 +328,7 @@ namespace GeneXus.Programs {
       private GXBaseCollection<SdtSdtPolizaItemsHistoricosNoDocumentados_SdtPolizaItemsHistoricosNoDocumentadosItem> AV24SdtPolizaItemsHistoricosNoDocumentados ;
       private GXBaseCollection<SdtSDTMonedas_SDTMonedasItem> AV27SDTMonedas ;
       private SdtAccessTokenSDT AV8AccessTokenSDT ;
-      private SdtAccessTokenSDT GXt_SdtAccessTokenSDT2 ;
       private SdtSDTInfoWS AV13SDTInfoWS ;
-      private SdtSDTInfoWS GXt_SdtSDTInfoWS1 ;
       private SdtSdtOutPolizaItemsHistoricosNoDocumentados AV23SdtOutPolizaItemsHistoricosNoDocumentados ;
       private SdtSdtPolizaItemsHistoricosNoDocumentados_SdtPolizaItemsHistoricosNoDocumentadosItem AV25item ;
       private SdtSDTMonedas_SDTMonedasItem AV28itemSDTMonedas ;
