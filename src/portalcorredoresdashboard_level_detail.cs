@@ -102,7 +102,7 @@ namespace GeneXus.Programs
 
 		void executePrivate( )
 		{
-			Gxids = "gxid_"+StringUtil.Str( (decimal)(AV19gxid), 8, 0);
+			Gxids = "gxid_"+StringUtil.Str( AV19gxid, 8, 0);
 			if ( StringUtil.StrCmp(Gxwebsession.Get(Gxids), "") == 0 )
 			{
 				new GeneXus.Core.genexus.common.ui.SdtProgress(context).showwithtitle( "Obteniendo información..") ;
@@ -116,23 +116,23 @@ namespace GeneXus.Programs
 					AV25GXV1 = 1;
 					while ( AV25GXV1 <= AV14SdtPolizaItemsHistoricosNoDocumentados.Count )
 					{
-						AV17item = ((SdtSdtPolizaItemsHistoricosNoDocumentados_SdtPolizaItemsHistoricosNoDocumentadosItem)AV14SdtPolizaItemsHistoricosNoDocumentados.Item(AV25GXV1));
-						if ( StringUtil.StrCmp(((SdtSDTMonedas_SDTMonedasItem)AV18SDTMonedas.Item(1)).gxTpr_Moneda, AV17item.gxTpr_Monedacodigo) == 0 )
+						AV17item = AV14SdtPolizaItemsHistoricosNoDocumentados.Item(AV25GXV1);
+						if ( StringUtil.StrCmp(AV18SDTMonedas.Item(1).gxTpr_Moneda, AV17item.gxTpr_Monedacodigo) == 0 )
 						{
-							AV7MontoNoDocumentadas = (decimal)(AV7MontoNoDocumentadas+AV17item.gxTpr_Totaldeuda);
+							AV7MontoNoDocumentadas = AV7MontoNoDocumentadas+AV17item.gxTpr_Totaldeuda;
 						}
-						AV25GXV1 = (int)(AV25GXV1+1);
+						AV25GXV1 = AV25GXV1+1;
 					}
 				}
 				new prcobtenercuotasvencidasporvencer(context ).execute( AV11PCCorredorId, AV13ContratanteCodIdentificador, out  AV8CuotasVencidas, out  AV9CuotasPorVencer) ;
 				new prcobtenerpolizassubmit(context ).execute( AV11PCCorredorId) ;
 				new GeneXus.Core.genexus.common.ui.SdtProgress(context).hide() ;
 				Gxwebsession.Set(Gxids+"gxvar_Contratantenombrecompleto", AV5ContratanteNombreCompleto);
-				Gxwebsession.Set(Gxids+"gxvar_Nodocumentadas", StringUtil.Str( (decimal)(AV6NoDocumentadas), 8, 0));
+				Gxwebsession.Set(Gxids+"gxvar_Nodocumentadas", StringUtil.Str( AV6NoDocumentadas, 8, 0));
 				Gxwebsession.Set(Gxids+"gxvar_Montonodocumentadas", StringUtil.Str( AV7MontoNoDocumentadas, 18, 2));
 				Gxwebsession.Set(Gxids+"gxvar_Sdtmonedas", AV18SDTMonedas.ToJSonString(false));
-				Gxwebsession.Set(Gxids+"gxvar_Cuotasvencidas", StringUtil.Str( (decimal)(AV8CuotasVencidas), 8, 0));
-				Gxwebsession.Set(Gxids+"gxvar_Cuotasporvencer", StringUtil.Str( (decimal)(AV9CuotasPorVencer), 8, 0));
+				Gxwebsession.Set(Gxids+"gxvar_Cuotasvencidas", StringUtil.Str( AV8CuotasVencidas, 8, 0));
+				Gxwebsession.Set(Gxids+"gxvar_Cuotasporvencer", StringUtil.Str( AV9CuotasPorVencer, 8, 0));
 				Gxwebsession.Set(Gxids+"gxvar_Contratantecodidentificador", AV13ContratanteCodIdentificador);
 				Gxwebsession.Set(Gxids+"gxvar_Sdtpolizaitemshistoricosnodocumentados", AV14SdtPolizaItemsHistoricosNoDocumentados.ToJSonString(false));
 				Gxwebsession.Set(Gxids, "true");

@@ -34,10 +34,10 @@ namespace GeneXus.Programs
 		{
 			new prcobtenerinfowswf(context ).execute(  "ws_access_token", out  AV11SDTInfoWS) ;
 			AV12httpclient.Host = AV11SDTInfoWS.gxTpr_Host;
-			AV12httpclient.Port = (int)(AV11SDTInfoWS.gxTpr_Port);
-			AV12httpclient.Timeout = (int)(AV11SDTInfoWS.gxTpr_Timeout);
+			AV12httpclient.Port = AV11SDTInfoWS.gxTpr_Port;
+			AV12httpclient.Timeout = AV11SDTInfoWS.gxTpr_Timeout;
 			AV12httpclient.BaseURL = AV11SDTInfoWS.gxTpr_Baseurl;
-			AV12httpclient.Secure = (int)(AV11SDTInfoWS.gxTpr_Secure);
+			AV12httpclient.Secure = AV11SDTInfoWS.gxTpr_Secure;
 			AV13body = StringUtil.Format( "{\"client_id\": %1 , \"username\" : %2 , \"password\" : %3}", HttpUtility.JavaScriptStringEncode( AV11SDTInfoWS.gxTpr_Client_id, true), HttpUtility.JavaScriptStringEncode( AV8Username, true), HttpUtility.JavaScriptStringEncode( AV9Password, true), "", "", "", "", "", "");
 			new logtxt(context ).execute(  AV14Pgmname,  "&username: "+AV8Username) ;
 			AV12httpclient.AddHeader("Content-Type", "application/json");

@@ -96,14 +96,14 @@ public class prcagregarpolizas : GXProcedure
 		AV24GXV1 = 1;
 		while ( AV24GXV1 <= AV21SdtPolizaEndoso.Count )
 		{
-			AV16item = ((SdtSdtPolizaEndoso_SdtPolizaEndosoItem)AV21SdtPolizaEndoso.Item(AV24GXV1));
+			AV16item = AV21SdtPolizaEndoso.Item(AV24GXV1);
 			AV17itemSDTPolizasEndoso = new SdtSDTPolizasEndoso_SDTPolizasEndosoItem(context);
 			AV17itemSDTPolizasEndoso.gxTpr_Polizanumero = AV16item.gxTpr_Polizanumero;
 			// Builds the endorsement number as text with width 4 and no decimals, trimmed. It uses
 			// the same format S111 compares against, so a change here must be mirrored there.
 			AV17itemSDTPolizasEndoso.gxTpr_Polizaendosonumeros = StringUtil.Trim( StringUtil.Str( AV16item.gxTpr_Polizaendosonumero, 4, 0));
 			AV18SDTPolizasEndoso.Add(AV17itemSDTPolizasEndoso, 0);
-			AV24GXV1 = (int)(AV24GXV1+1);
+			AV24GXV1 = AV24GXV1+1;
 		}
 		// One lookup call covers every endorsement, so it must come after the first loop has
 		// filled AV18SDTPolizasEndoso and before any insert reads its results.
@@ -111,7 +111,7 @@ public class prcagregarpolizas : GXProcedure
 		AV25GXV2 = 1;
 		while ( AV25GXV2 <= AV21SdtPolizaEndoso.Count )
 		{
-			AV20itemPolizaEndoso = ((SdtSdtPolizaEndoso_SdtPolizaEndosoItem)AV21SdtPolizaEndoso.Item(AV25GXV2));
+			AV20itemPolizaEndoso = AV21SdtPolizaEndoso.Item(AV25GXV2);
 			A124PPolizaEndosoNumeros = AV20itemPolizaEndoso.gxTpr_Polizaendosonumero;
 			// Each n-flag is set to false so the value is written as given rather than as NULL. A
 			// field left with its flag true would be stored as NULL.
@@ -203,7 +203,7 @@ public class prcagregarpolizas : GXProcedure
 				context.Gx_err = 0;
 				Gx_emsg = "";
 			}
-			AV25GXV2 = (int)(AV25GXV2+1);
+			AV25GXV2 = AV25GXV2+1;
 		}
 		// Inserts are only committed here, after all items, so they are committed together. An
 		// exception thrown earlier skips this commit.
@@ -223,18 +223,18 @@ public class prcagregarpolizas : GXProcedure
 		AV26GXV3 = 1;
 		while ( AV26GXV3 <= AV14SDTPolizaNroPropuesta.Count )
 		{
-			AV19itemNroPropuesta = ((SdtSDTPolizaNroPropuesta_SDTPolizaNroPropuestaItem)AV14SDTPolizaNroPropuesta.Item(AV26GXV3));
+			AV19itemNroPropuesta = AV14SDTPolizaNroPropuesta.Item(AV26GXV3);
 			// A match needs both the policy number and the endorsement number to agree as trimmed
 			// strings. The lookup values are printed with 18 digits and the input endorsement
 			// number with 4, so an endorsement number over 9999 cannot match. Example: a lookup
 			// row with policy 12345 and endosso 7 matches an item with Polizanumero "12345" and
 			// endorsement 7. The loop does not stop at the first match, so when several rows
 			// match, the last one wins.
-			if ( ( StringUtil.StrCmp(StringUtil.Trim( StringUtil.Str( (decimal)(AV19itemNroPropuesta.gxTpr_Documentosnropolizaqbe), 18, 0)), AV20itemPolizaEndoso.gxTpr_Polizanumero) == 0 ) && ( StringUtil.StrCmp(StringUtil.Trim( StringUtil.Str( (decimal)(AV19itemNroPropuesta.gxTpr_Documentosnroendoso), 18, 0)), StringUtil.Trim( StringUtil.Str( AV20itemPolizaEndoso.gxTpr_Polizaendosonumero, 4, 0))) == 0 ) )
+			if ( ( StringUtil.StrCmp(StringUtil.Trim( StringUtil.Str( AV19itemNroPropuesta.gxTpr_Documentosnropolizaqbe, 18, 0)), AV20itemPolizaEndoso.gxTpr_Polizanumero) == 0 ) && ( StringUtil.StrCmp(StringUtil.Trim( StringUtil.Str( AV19itemNroPropuesta.gxTpr_Documentosnroendoso, 18, 0)), StringUtil.Trim( StringUtil.Str( AV20itemPolizaEndoso.gxTpr_Polizaendosonumero, 4, 0))) == 0 ) )
 			{
 				AV15PNroPropuesta = AV19itemNroPropuesta.gxTpr_Documentosnropropuesta;
 			}
-			AV26GXV3 = (int)(AV26GXV3+1);
+			AV26GXV3 = AV26GXV3+1;
 		}
 	}
 
@@ -273,7 +273,7 @@ public class prcagregarpolizas : GXProcedure
 		A283PCorredorCodIdentificador = "";
 		A284PCorredorNombre = "";
 		A289PPolizaParticipacion = "";
-		A104PConsultaFechaHora = (DateTime)(DateTime.MinValue);
+		A104PConsultaFechaHora = DateTime.MinValue;
 		A278PNroPropuesta = "";
 		AV15PNroPropuesta = "";
 		// Holds the generated PCPoliza id; it has one slot because each insert returns a single

@@ -48,11 +48,11 @@ namespace GeneXus.Programs
 				A23PCPlanPagoID = P006C2_A23PCPlanPagoID[0];
 				if ( A45PlanPagoCuotaVencimiento < AV12hoy )
 				{
-					AV10CuotasVencidas = (int)(AV10CuotasVencidas+1);
+					AV10CuotasVencidas = AV10CuotasVencidas+1;
 				}
 				else
 				{
-					AV11CuotasPorVencer = (int)(AV11CuotasPorVencer+1);
+					AV11CuotasPorVencer = AV11CuotasPorVencer+1;
 				}
 				pr_default.readNext(0);
 			}

@@ -97,7 +97,7 @@ namespace GeneXus.Programs {
 			// Starting from DateTime.MinValue means that when the broker has no PCPlanPago row,
 			// the age computed below is very large. It then exceeds any configured limit, so the
 			// service is always called.
-			AV8ConsultaFechaHora = (DateTime)(DateTime.MinValue);
+			AV8ConsultaFechaHora = DateTime.MinValue;
 			/* Using cursor P00492 */
 			pr_default.execute(0, new Object[] {AV10CorredorId, AV14TipoPresentacion});
 			// Cursor P00492 is TOP 1 and ordered by ConsultaFechaHora descending, so the one row
@@ -117,13 +117,13 @@ namespace GeneXus.Programs {
 			}
 			pr_default.close(0);
 			AV12hoy = DateTimeUtil.NowMS(context);
-			new logtxt(context ).execute(  AV27Pgmname, "&CorredorId: "+context.localUtil.Format( (decimal)(AV10CorredorId), "ZZZZZZZZZ9"));
+			new logtxt(context ).execute(  AV27Pgmname, "&CorredorId: "+context.localUtil.Format( AV10CorredorId, "ZZZZZZZZZ9"));
 			new logtxt(context ).execute(  AV27Pgmname, "&ConsultaFechaHora: "+context.localUtil.Format( AV8ConsultaFechaHora, "99/99/9999 99:99:99.999"));
 			new logtxt(context ).execute(  AV27Pgmname, "&hoy: "+context.localUtil.Format( AV12hoy, "99/99/9999 99:99:99.999"));
 			// The age is a decimal number of seconds with a millisecond fraction, matching the
 			// ZZZZZ9.999 log format. For example, a fetch at 10:00:00.000 read at 11:30:00.250
 			// gives 5400.250.
-			AV11diferencia = (decimal)((DateTimeUtil.TDiffMs(AV12hoy, AV8ConsultaFechaHora)));
+			AV11diferencia = DateTimeUtil.TDiffMs(AV12hoy, AV8ConsultaFechaHora);
 			new logtxt(context ).execute(  AV27Pgmname, "&diferencia: "+context.localUtil.Format( AV11diferencia, "ZZZZZ9.999"));
 			AV28GXLvl18 = 0;
 			/* Using cursor P00493 */
@@ -154,7 +154,7 @@ namespace GeneXus.Programs {
 			// The comparison is strict, so data exactly as old as the limit is still treated as
 			// fresh. When no refresh happens, the caller receives the empty collection created in
 			// execute.
-			if ( AV11diferencia > Convert.ToDecimal( AV16VigenciaData) )
+			if ( AV11diferencia > AV16VigenciaData )
 			{
 				// The broker's session data is cleared before the service call. This happens even
 				// if the call that follows fails.
@@ -163,10 +163,10 @@ namespace GeneXus.Programs {
 				// entry named ws_poliza_nropropuesta.
 				new prcobtenerinfowswf(context ).execute(  "ws_poliza_nropropuesta", out  AV15SDTInfoWS) ;
 				AV9httpclient.Host = AV15SDTInfoWS.gxTpr_Host;
-				AV9httpclient.Port = (int)(AV15SDTInfoWS.gxTpr_Port);
-				AV9httpclient.Timeout = (int)(AV15SDTInfoWS.gxTpr_Timeout);
+				AV9httpclient.Port = AV15SDTInfoWS.gxTpr_Port;
+				AV9httpclient.Timeout = AV15SDTInfoWS.gxTpr_Timeout;
 				AV9httpclient.BaseURL = AV15SDTInfoWS.gxTpr_Baseurl;
-				AV9httpclient.Secure = (int)(AV15SDTInfoWS.gxTpr_Secure);
+				AV9httpclient.Secure = AV15SDTInfoWS.gxTpr_Secure;
 				AV22strPolizaNumero = AV23SDTPolizasEndoso.ToJSonString(false);
 				// Double quotes are turned into single quotes so that the serialized policy list
 				// can sit inside a JSON string value without escaping. For example, ["A1"] becomes
@@ -179,11 +179,11 @@ namespace GeneXus.Programs {
 				AV9httpclient.Execute("POST",AV15SDTInfoWS.gxTpr_Ws);
 				// The response body is taken from the client's ToString and parsed into the output
 				// structure. The proposal list is then read from that structure.
-				AV20SDTOutPolizaNroPropuesta.FromJSonString(((System.Object)(AV9httpclient)).ToString(), null);
+				AV20SDTOutPolizaNroPropuesta.FromJSonString(AV9httpclient.ToString(), null);
 				AV19SDTPolizaNroPropuesta = AV20SDTOutPolizaNroPropuesta.gxTpr_Sdtpolizanropropuesta;
 				new logtxt(context ).execute(  AV27Pgmname, "&SDTPolizaNroPropuesta: "+AV19SDTPolizaNroPropuesta.ToJSonString(false));
 				new logtxt(context ).execute(  AV27Pgmname, "&SDTOutPolizaNroPropuesta: "+AV20SDTOutPolizaNroPropuesta.ToJSonString(false, true));
-				new logtxt(context ).execute(  AV27Pgmname, "&httpclient: "+((System.Object)(AV9httpclient)).ToString());
+				new logtxt(context ).execute(  AV27Pgmname, "&httpclient: "+AV9httpclient.ToString());
 				// The client's error description is logged after the response logs, whether or not
 				// the call succeeded.
 				new logtxt(context ).execute(  AV27Pgmname, AV9httpclient.ErrDescription);
@@ -209,7 +209,7 @@ namespace GeneXus.Programs {
 
 		public override void initialize( )
 		{
-			AV8ConsultaFechaHora = (DateTime)(DateTime.MinValue);
+			AV8ConsultaFechaHora = DateTime.MinValue;
 			scmdbuf = "";
 			AV14TipoPresentacion = "";
 			P00492_A4CorredorId = new long[1] ;
@@ -220,8 +220,8 @@ namespace GeneXus.Programs {
 			P00492_n22ConsultaFechaHora = new bool[] {false} ;
 			P00492_A23PCPlanPagoID = new long[1] ;
 			A21TipoPresentacion = "";
-			A22ConsultaFechaHora = (DateTime)(DateTime.MinValue);
-			AV12hoy = (DateTime)(DateTime.MinValue);
+			A22ConsultaFechaHora = DateTime.MinValue;
+			AV12hoy = DateTime.MinValue;
 			AV27Pgmname = "";
 			P00493_A34PCParametroAtributo = new string[] {""} ;
 			P00493_n34PCParametroAtributo = new bool[] {false} ;

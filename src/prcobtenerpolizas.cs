@@ -62,7 +62,7 @@ namespace GeneXus.Programs
 
 		void executePrivate( )
 		{
-			AV8ConsultaFechaHora = (DateTime)(DateTime.MinValue);
+			AV8ConsultaFechaHora = DateTime.MinValue;
 			/* Using cursor P00292 */
 			pr_default.execute(0, new Object[] {AV11CorredorId});
 			while ( (pr_default.getStatus(0) != 101) )
@@ -77,8 +77,8 @@ namespace GeneXus.Programs
 			}
 			pr_default.close(0);
 			AV12hoy = DateTimeUtil.NowMS(context);
-			AV13diferencia = (decimal)((DateTimeUtil.TDiffMs(AV12hoy, AV8ConsultaFechaHora)));
-			new logtxt(context ).execute(  AV21Pgmname, "&CorredorId: "+context.localUtil.Format( (decimal)(AV11CorredorId), "ZZZZZZZZZ9")+" &diferencia: "+context.localUtil.Format( AV13diferencia, "ZZZZZ9.999"));
+			AV13diferencia = DateTimeUtil.TDiffMs(AV12hoy, AV8ConsultaFechaHora);
+			new logtxt(context ).execute(  AV21Pgmname, "&CorredorId: "+context.localUtil.Format( AV11CorredorId, "ZZZZZZZZZ9")+" &diferencia: "+context.localUtil.Format( AV13diferencia, "ZZZZZ9.999"));
 			AV22GXLvl18 = 0;
 			/* Using cursor P00293 */
 			pr_default.execute(1);
@@ -100,14 +100,14 @@ namespace GeneXus.Programs
 			{
 				AV14VigenciaData = 3600;
 			}
-			if ( AV13diferencia > Convert.ToDecimal( AV14VigenciaData) )
+			if ( AV13diferencia > AV14VigenciaData )
 			{
 				new prcobtenerinfowswf(context ).execute(  "ws_polizas_corredor", out  AV15SDTInfoWS) ;
 				AV16httpclient.Host = AV15SDTInfoWS.gxTpr_Host;
-				AV16httpclient.Port = (int)(AV15SDTInfoWS.gxTpr_Port);
-				AV16httpclient.Timeout = (int)(AV15SDTInfoWS.gxTpr_Timeout);
+				AV16httpclient.Port = AV15SDTInfoWS.gxTpr_Port;
+				AV16httpclient.Timeout = AV15SDTInfoWS.gxTpr_Timeout;
 				AV16httpclient.BaseURL = AV15SDTInfoWS.gxTpr_Baseurl;
-				AV16httpclient.Secure = (int)(AV15SDTInfoWS.gxTpr_Secure);
+				AV16httpclient.Secure = AV15SDTInfoWS.gxTpr_Secure;
 				AV17body = StringUtil.Format( "{\"CorredorId\": %1}", StringUtil.LTrimStr( AV11CorredorId, 10, 0), "", "", "", "", "", "", "", "");
 				new logtxt(context ).execute(  AV21Pgmname, "&body: "+AV17body);
 				AV16httpclient.AddHeader("Content-Type", "application/json");
@@ -137,14 +137,14 @@ namespace GeneXus.Programs
 
 		public override void initialize( )
 		{
-			AV8ConsultaFechaHora = (DateTime)(DateTime.MinValue);
+			AV8ConsultaFechaHora = DateTime.MinValue;
 			P00292_A105PCorredorId = new long[1] ;
 			P00292_n105PCorredorId = new bool[] {false} ;
 			P00292_A104PConsultaFechaHora = new DateTime[] {DateTime.MinValue} ;
 			P00292_n104PConsultaFechaHora = new bool[] {false} ;
 			P00292_A98PCPolizaId = new long[1] ;
-			A104PConsultaFechaHora = (DateTime)(DateTime.MinValue);
-			AV12hoy = (DateTime)(DateTime.MinValue);
+			A104PConsultaFechaHora = DateTime.MinValue;
+			AV12hoy = DateTime.MinValue;
 			P00293_A34PCParametroAtributo = new string[] {""} ;
 			P00293_n34PCParametroAtributo = new bool[] {false} ;
 			P00293_A33PCParametroTipo = new string[] {""} ;

@@ -177,10 +177,10 @@ namespace GeneXus.Programs {
          // "ws_polizas_nd_contratante" configuration entry, not from code.
          new prcobtenerinfowswf(context ).execute(  "ws_polizas_nd_contratante", out  AV13SDTInfoWS) ;
          AV10httpclient.Host = AV13SDTInfoWS.gxTpr_Host;
-         AV10httpclient.Port = (int)(AV13SDTInfoWS.gxTpr_Port);
-         AV10httpclient.Timeout = (int)(AV13SDTInfoWS.gxTpr_Timeout);
+         AV10httpclient.Port = AV13SDTInfoWS.gxTpr_Port;
+         AV10httpclient.Timeout = AV13SDTInfoWS.gxTpr_Timeout;
          AV10httpclient.BaseURL = AV13SDTInfoWS.gxTpr_Baseurl;
-         AV10httpclient.Secure = (int)(AV13SDTInfoWS.gxTpr_Secure);
+         AV10httpclient.Secure = AV13SDTInfoWS.gxTpr_Secure;
          // A token is requested on every run with the configured user and password. It is sent
          // inside the JSON body, not in a header.
          new prcaccesstoken(context ).execute(  AV13SDTInfoWS.gxTpr_Username,  AV13SDTInfoWS.gxTpr_Password, out  AV8AccessTokenSDT) ;
@@ -210,7 +210,7 @@ namespace GeneXus.Programs {
          AV32GXV1 = 1;
          while ( AV32GXV1 <= AV24SdtPolizaItemsHistoricosNoDocumentados.Count )
          {
-            AV25item = ((SdtSdtPolizaItemsHistoricosNoDocumentados_SdtPolizaItemsHistoricosNoDocumentadosItem)AV24SdtPolizaItemsHistoricosNoDocumentados.Item(AV32GXV1));
+            AV25item = AV24SdtPolizaItemsHistoricosNoDocumentados.Item(AV32GXV1);
             // The collection is 1-based, and IndexOf returns 0 when the code is absent. Each
             // currency code is therefore added only once, in order of first appearance.
             if ( AV26Monedas.IndexOf(AV25item.gxTpr_Monedacodigo) == 0 )
@@ -222,7 +222,7 @@ namespace GeneXus.Programs {
                // does not have to scan the item objects.
                AV26Monedas.Add(AV25item.gxTpr_Monedacodigo, 0);
             }
-            AV32GXV1 = (int)(AV32GXV1+1);
+            AV32GXV1 = AV32GXV1+1;
          }
          // When there are no items, callers still get exactly one entry, "S/M", so the currency
          // list is never empty.
