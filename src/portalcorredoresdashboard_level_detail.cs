@@ -113,15 +113,15 @@ namespace GeneXus.Programs
 				if ( AV18SDTMonedas.Count > 0 )
 				{
 					AV7MontoNoDocumentadas = 0;
-					AV25GXV1 = 1;
-					while ( AV25GXV1 <= AV14SdtPolizaItemsHistoricosNoDocumentados.Count )
+					AV25itemIndex = 1;
+					while ( AV25itemIndex <= AV14SdtPolizaItemsHistoricosNoDocumentados.Count )
 					{
-						AV17item = AV14SdtPolizaItemsHistoricosNoDocumentados.Item(AV25GXV1);
+						AV17item = AV14SdtPolizaItemsHistoricosNoDocumentados.Item(AV25itemIndex);
 						if ( StringUtil.StrCmp(AV18SDTMonedas.Item(1).gxTpr_Moneda, AV17item.gxTpr_Monedacodigo) == 0 )
 						{
 							AV7MontoNoDocumentadas = AV7MontoNoDocumentadas+AV17item.gxTpr_Totaldeuda;
 						}
-						AV25GXV1 = AV25GXV1+1;
+						AV25itemIndex = AV25itemIndex+1;
 					}
 				}
 				new prcobtenercuotasvencidasporvencer(context ).execute( AV11PCCorredorId, AV13ContratanteCodIdentificador, out  AV8CuotasVencidas, out  AV9CuotasPorVencer) ;
@@ -190,7 +190,7 @@ namespace GeneXus.Programs
 
 		private int AV19gxid ;
 		private int AV6NoDocumentadas ;
-		private int AV25GXV1 ;
+		private int AV25itemIndex ;
 		private int AV8CuotasVencidas ;
 		private int AV9CuotasPorVencer ;
 		private long AV11PCCorredorId ;

@@ -93,25 +93,25 @@ public class prcagregarpolizas : GXProcedure
 	/// </summary>
 	private void executePrivate( )
 	{
-		AV24GXV1 = 1;
-		while ( AV24GXV1 <= AV21SdtPolizaEndoso.Count )
+		AV24itemIndex = 1;
+		while ( AV24itemIndex <= AV21SdtPolizaEndoso.Count )
 		{
-			AV16item = AV21SdtPolizaEndoso.Item(AV24GXV1);
+			AV16item = AV21SdtPolizaEndoso.Item(AV24itemIndex);
 			AV17itemSDTPolizasEndoso = new SdtSDTPolizasEndoso_SDTPolizasEndosoItem(context);
 			AV17itemSDTPolizasEndoso.gxTpr_Polizanumero = AV16item.gxTpr_Polizanumero;
 			// Builds the endorsement number as text with width 4 and no decimals, trimmed. It uses
 			// the same format S111 compares against, so a change here must be mirrored there.
 			AV17itemSDTPolizasEndoso.gxTpr_Polizaendosonumeros = StringUtil.Trim( StringUtil.Str( AV16item.gxTpr_Polizaendosonumero, 4, 0));
 			AV18SDTPolizasEndoso.Add(AV17itemSDTPolizasEndoso, 0);
-			AV24GXV1 = AV24GXV1+1;
+			AV24itemIndex = AV24itemIndex+1;
 		}
 		// One lookup call covers every endorsement, so it must come after the first loop has
 		// filled AV18SDTPolizasEndoso and before any insert reads its results.
 		new prcobtenernropropuestapoliza(context ).execute(  AV9CorredorId,  AV18SDTPolizasEndoso, out  AV14SDTPolizaNroPropuesta) ;
-		AV25GXV2 = 1;
-		while ( AV25GXV2 <= AV21SdtPolizaEndoso.Count )
+		AV25itemPolizaEndosoIndex = 1;
+		while ( AV25itemPolizaEndosoIndex <= AV21SdtPolizaEndoso.Count )
 		{
-			AV20itemPolizaEndoso = AV21SdtPolizaEndoso.Item(AV25GXV2);
+			AV20itemPolizaEndoso = AV21SdtPolizaEndoso.Item(AV25itemPolizaEndosoIndex);
 			A124PPolizaEndosoNumeros = AV20itemPolizaEndoso.gxTpr_Polizaendosonumero;
 			// Each n-flag is set to false so the value is written as given rather than as NULL. A
 			// field left with its flag true would be stored as NULL.
@@ -203,7 +203,7 @@ public class prcagregarpolizas : GXProcedure
 				context.Gx_err = 0;
 				Gx_emsg = "";
 			}
-			AV25GXV2 = AV25GXV2+1;
+			AV25itemPolizaEndosoIndex = AV25itemPolizaEndosoIndex+1;
 		}
 		// Inserts are only committed here, after all items, so they are committed together. An
 		// exception thrown earlier skips this commit.
@@ -220,10 +220,10 @@ public class prcagregarpolizas : GXProcedure
 		// Starts each item with an empty proposal number, so an item without a match is stored
 		// with "" instead of the previous item's value.
 		AV15PNroPropuesta = "";
-		AV26GXV3 = 1;
-		while ( AV26GXV3 <= AV14SDTPolizaNroPropuesta.Count )
+		AV26itemNroPropuestaIndex = 1;
+		while ( AV26itemNroPropuestaIndex <= AV14SDTPolizaNroPropuesta.Count )
 		{
-			AV19itemNroPropuesta = AV14SDTPolizaNroPropuesta.Item(AV26GXV3);
+			AV19itemNroPropuesta = AV14SDTPolizaNroPropuesta.Item(AV26itemNroPropuestaIndex);
 			// A match needs both the policy number and the endorsement number to agree as trimmed
 			// strings. The lookup values are printed with 18 digits and the input endorsement
 			// number with 4, so an endorsement number over 9999 cannot match. Example: a lookup
@@ -234,7 +234,7 @@ public class prcagregarpolizas : GXProcedure
 			{
 				AV15PNroPropuesta = AV19itemNroPropuesta.gxTpr_Documentosnropropuesta;
 			}
-			AV26GXV3 = AV26GXV3+1;
+			AV26itemNroPropuestaIndex = AV26itemNroPropuestaIndex+1;
 		}
 	}
 
@@ -304,10 +304,10 @@ public class prcagregarpolizas : GXProcedure
 	private short A124PPolizaEndosoNumeros ;
 	private short A287PPolizaTipoDocumentacion ;
 	private short A290PPolizaEstado ;
-	private int AV24GXV1 ;
-	private int AV25GXV2 ;
+	private int AV24itemIndex ;
+	private int AV25itemPolizaEndosoIndex ;
 	private int GX_INS9 ;
-	private int AV26GXV3 ;
+	private int AV26itemNroPropuestaIndex ;
 	private long AV9CorredorId ;
 	private long A100PPlanPagoId ;
 	private long A105PCorredorId ;

@@ -125,7 +125,7 @@ namespace GeneXus.Programs {
 			// gives 5400.250.
 			AV11diferencia = DateTimeUtil.TDiffMs(AV12hoy, AV8ConsultaFechaHora);
 			new logtxt(context ).execute(  AV27Pgmname, "&diferencia: "+context.localUtil.Format( AV11diferencia, "ZZZZZ9.999"));
-			AV28GXLvl18 = 0;
+			AV28VigenciaDataEncontrada = 0;
 			/* Using cursor P00493 */
 			pr_default.execute(1);
 			while ( (pr_default.getStatus(1) != 101) )
@@ -137,7 +137,7 @@ namespace GeneXus.Programs {
 				A35PCParametroValor = P00493_A35PCParametroValor[0];
 				n35PCParametroValor = P00493_n35PCParametroValor[0];
 				A32PCParametroID = P00493_A32PCParametroID[0];
-				AV28GXLvl18 = 1;
+				AV28VigenciaDataEncontrada = 1;
 				// If several VigenciaData rows exist, each one overwrites the previous value. The
 				// row with the highest PCParametroID therefore wins.
 				AV16VigenciaData = (int)(NumberUtil.Val( A35PCParametroValor, "."));
@@ -147,7 +147,7 @@ namespace GeneXus.Programs {
 			// The one-hour default applies only when no parameter row exists. A row that exists
 			// but has an empty or non-numeric value still counts as found and is not replaced by
 			// 3600.
-			if ( AV28GXLvl18 == 0 )
+			if ( AV28VigenciaDataEncontrada == 0 )
 			{
 				AV16VigenciaData = 3600;
 			}
@@ -257,7 +257,7 @@ namespace GeneXus.Programs {
 			context.Gx_err = 0;
 		}
 
-		private short AV28GXLvl18 ;
+		private short AV28VigenciaDataEncontrada ;
 		private int AV16VigenciaData ;
 		private long AV10CorredorId ;
 		private long A4CorredorId ;

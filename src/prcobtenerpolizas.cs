@@ -79,7 +79,7 @@ namespace GeneXus.Programs
 			AV12hoy = DateTimeUtil.NowMS(context);
 			AV13diferencia = DateTimeUtil.TDiffMs(AV12hoy, AV8ConsultaFechaHora);
 			new logtxt(context ).execute(  AV21Pgmname, "&CorredorId: "+context.localUtil.Format( AV11CorredorId, "ZZZZZZZZZ9")+" &diferencia: "+context.localUtil.Format( AV13diferencia, "ZZZZZ9.999"));
-			AV22GXLvl18 = 0;
+			AV22VigenciaDataEncontrada = 0;
 			/* Using cursor P00293 */
 			pr_default.execute(1);
 			while ( (pr_default.getStatus(1) != 101) )
@@ -91,12 +91,12 @@ namespace GeneXus.Programs
 				A35PCParametroValor = P00293_A35PCParametroValor[0];
 				n35PCParametroValor = P00293_n35PCParametroValor[0];
 				A32PCParametroID = P00293_A32PCParametroID[0];
-				AV22GXLvl18 = 1;
+				AV22VigenciaDataEncontrada = 1;
 				AV14VigenciaData = (int)(NumberUtil.Val( A35PCParametroValor, "."));
 				pr_default.readNext(1);
 			}
 			pr_default.close(1);
-			if ( AV22GXLvl18 == 0 )
+			if ( AV22VigenciaDataEncontrada == 0 )
 			{
 				AV14VigenciaData = 3600;
 			}
@@ -173,7 +173,7 @@ namespace GeneXus.Programs
 			context.Gx_err = 0;
 		}
 
-		private short AV22GXLvl18 ;
+		private short AV22VigenciaDataEncontrada ;
 		private int AV14VigenciaData ;
 		private long AV11CorredorId ;
 		private long A105PCorredorId ;

@@ -207,10 +207,10 @@ namespace GeneXus.Programs {
          // earlier run.
          AV27SDTMonedas.Clear();
          AV26Monedas.Clear();
-         AV32GXV1 = 1;
-         while ( AV32GXV1 <= AV24SdtPolizaItemsHistoricosNoDocumentados.Count )
+         AV32itemIndex = 1;
+         while ( AV32itemIndex <= AV24SdtPolizaItemsHistoricosNoDocumentados.Count )
          {
-            AV25item = AV24SdtPolizaItemsHistoricosNoDocumentados.Item(AV32GXV1);
+            AV25item = AV24SdtPolizaItemsHistoricosNoDocumentados.Item(AV32itemIndex);
             // The collection is 1-based, and IndexOf returns 0 when the code is absent. Each
             // currency code is therefore added only once, in order of first appearance.
             if ( AV26Monedas.IndexOf(AV25item.gxTpr_Monedacodigo) == 0 )
@@ -222,7 +222,7 @@ namespace GeneXus.Programs {
                // does not have to scan the item objects.
                AV26Monedas.Add(AV25item.gxTpr_Monedacodigo, 0);
             }
-            AV32GXV1 = AV32GXV1+1;
+            AV32itemIndex = AV32itemIndex+1;
          }
          // When there are no items, callers still get exactly one entry, "S/M", so the currency
          // list is never empty.
@@ -316,7 +316,7 @@ namespace GeneXus.Programs {
          context.Gx_err = 0;
       }
 
-      private int AV32GXV1 ;
+      private int AV32itemIndex ;
       private long AV16CorredorId ;
       private string AV31Pgmname ;
       private string AV22ContratanteCodIdentificador ;
