@@ -43,7 +43,7 @@ namespace GeneXus.Programs
 				n43ContratanteCodIdentificador = P006B2_n43ContratanteCodIdentificador[0];
 				AV10ContratanteCodIdentificador = A43ContratanteCodIdentificador;
 				/* Exiting from a For First loop. */
-				if (true) break;
+				break;
 			}
 			pr_default.close(0);
 			cleanup();

@@ -226,7 +226,6 @@ namespace GeneXus.Programs
 				}
 			);
 			AV14Pgmname = "prcObtenerInfoWSWF";
-			AV14Pgmname = "prcObtenerInfoWSWF";
 			context.Gx_err = 0;
 		}
 

@@ -43,7 +43,7 @@ namespace GeneXus.Programs
 				n42ContratanteNombreCompleto = P006A2_n42ContratanteNombreCompleto[0];
 				AV10ContratanteNombreCompleto = A42ContratanteNombreCompleto;
 				/* Exiting from a For First loop. */
-				if (true) break;
+				break;
 			}
 			pr_default.close(0);
 			cleanup();

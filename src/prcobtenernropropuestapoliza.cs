@@ -113,7 +113,7 @@ namespace GeneXus.Programs {
 				A23PCPlanPagoID = P00492_A23PCPlanPagoID[0];
 				AV8ConsultaFechaHora = A22ConsultaFechaHora;
 				// Only the first row matters, so the loop ends without calling readNext.
-				if (true) break;
+				break;
 			}
 			pr_default.close(0);
 			AV12hoy = DateTimeUtil.NowMS(context);
@@ -251,8 +251,6 @@ namespace GeneXus.Programs {
 					}
 				}
 			);
-			AV27Pgmname = "prcObtenerNroPropuestaPoliza";
-			/* GeneXus formulas. */
 			AV27Pgmname = "prcObtenerNroPropuestaPoliza";
 			context.Gx_err = 0;
 		}

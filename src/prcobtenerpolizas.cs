@@ -73,7 +73,7 @@ namespace GeneXus.Programs
 				n104PConsultaFechaHora = P00292_n104PConsultaFechaHora[0];
 				A98PCPolizaId = P00292_A98PCPolizaId[0];
 				AV8ConsultaFechaHora = A104PConsultaFechaHora;
-				if (true) break;
+				break;
 			}
 			pr_default.close(0);
 			AV12hoy = DateTimeUtil.NowMS(context);

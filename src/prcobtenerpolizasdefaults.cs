@@ -312,7 +312,6 @@ namespace GeneXus.Programs {
          AV25item = new SdtSdtPolizaItemsHistoricosNoDocumentados_SdtPolizaItemsHistoricosNoDocumentadosItem(context);
          AV28itemSDTMonedas = new SdtSDTMonedas_SDTMonedasItem(context);
          AV31Pgmname = "prcObtenerCantidadPolizasNDContratante";
-         AV31Pgmname = "prcObtenerCantidadPolizasNDContratante";
          context.Gx_err = 0;
       }
 
